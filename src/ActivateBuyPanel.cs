@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// Space opens and closes the buy panel. The game pauses while the panel is open.
+/// </summary>
+public class ActivateBuyPanel : MonoBehaviour 
+{
+	public GameObject PanelMenu;
+	private bool PanelActive;
+
+	void Start() 
+	{
+	}
+	
+	// Update is called once per frame
+	void Update() 
+	{
+		if (Input.GetKeyDown("space")) 
+		{
+			// The flag starts false, so the first press opens the panel.
+			PanelActive = !PanelActive;
+			OpenPanel();
+		}
+	}
+
+	void OpenPanel()
+	{
+		//When toogle is off, Panel is off, game resumes
+		if (PanelActive == false) 
+		{
+			PanelMenu.SetActive(false);
+			// Setting the time scale to 0 freezes physics and scaled time but still lets Update
+			// and UI input run.
+			Time.timeScale = 1;
+		}
+		//When toogle is on, Panel is on, game pauses
+		if (PanelActive == true) 
+		{
+			PanelMenu.SetActive(true);
+			Time.timeScale = 0;
+		}
+	}
+}

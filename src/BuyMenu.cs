@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class BuyMenu : MonoBehaviour {
+    bool PanelActive;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        if (Input.GetKeyDown("b"))
+            {
+                PanelActive = !PanelActive;
+                OpenPanel();
+            }
+	}
+
+    /// <summary>
+    /// Applies PanelActive. Showing the panel sets timeScale to 0, which stops physics and
+    /// deltaTime-scaled motion; hiding it sets timeScale back to 1.
+    /// </summary>
+    public void OpenPanel()
+    {
+        if (PanelActive == false)
+        {
+            gameObject.SetActive(false);
+            Time.timeScale = 1f;
+        }
+        if (PanelActive == true)
+        {
+            gameObject.SetActive(true);
+            Time.timeScale = 0f; 
+        }
+    }
+}

@@ -1,0 +1,97 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Enemy health. Each friendly bullet hit removes 5, and at 0 or below it pays 100 money and is
+/// replaced by DeadAnimation.
+/// </summary>
+public class FlyingBomb_Life : MonoBehaviour 
+{
+	public int life;
+	public Slider HealthBar;
+	public GameObject DeadAnimation;
+
+	// Use this for initialization
+	void Start () 
+	{
+		HealthBar.maxValue = life;
+		HealthBar.value = life;
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+
+	}
+	
+	//Detect Bullets
+	void OnCollisionEnter2D (Collision2D Hit) 
+	{
+		//Check Bullet Tag to see if it should recieve Damage
+		if (Hit.gameObject.tag == "BulletFriend") 
+		{
+			// The damage is a fixed 5 per hit regardless of the bullet's own Damage value. For
+			// example, life 20 dies on the 4th hit.
+			life -= 5;
+			HealthBar.value = life;
+		}
+		//If life =<0
+		if (life <= 0) 
+		{
+			//Add money amount to player
+			GameObject moneygui;
+			// Requires an object named "GUI_Elements" with a GuiElements component.
+			moneygui = GameObject.Find("GUI_Elements");
+			GuiElements playerScript = moneygui.GetComponent<GuiElements>();
+			playerScript.Money += 100;
+			
+			//Instantiate an object
+			Instantiate (DeadAnimation, gameObject.transform.position, gameObject.transform.rotation);
+			//Destroy itself
+			Destroy (gameObject);
+		}
+	}
+}
+//Makes it explodes
+public class FlyingBomb_Timer : MonoBehaviour 
+{
+	/// <summary>
+	/// Counts down once per second and spawns Explosion when the count reaches exactly 0.
+	/// </summary>
+	public int TimerToExplode;
+	public Text Timer_text;
+	public GameObject Explosion;
+
+	// Use this for initialization
+	void Start () 
+	{
+		TimerScript ();
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		string Timer_text_string = TimerToExplode.ToString ();
+		Timer_text.text = Timer_text_string;
+
+		// Only an exact 0 triggers the explosion. A starting value of 0 explodes on the first
+		// frame.
+		if (TimerToExplode == 0) 
+		{
+			Instantiate (Explosion, gameObject.transform.position, gameObject.transform.rotation);
+			Destroy (gameObject);
+		}
+	}
+
+	void TimerScript()
+	{
+		// The first tick is after 1 s and then every 1 s in scaled time, so the countdown stops
+		// while the game is paused.
+		InvokeRepeating ("Timer", 1, 1);
+	}
+
+	void Timer()
+	{
+		TimerToExplode -= 1;
+	}
+}
