@@ -1,0 +1,34 @@
+// Starts the scenes that the example builds and drives them with the example's commands.
+using System.Globalization;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Game
+{
+    static Game()
+    {
+        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        Scenes.Register();
+    }
+
+    // A new start in the scene, with Random seeded so that a run repeats.
+    public static void Start(string scene = "Scene1", int seed = 1)
+    {
+        EngineHost.Reset(scene, seed);
+        KongregateAPI.Submitted.Clear();
+    }
+
+    public static string Do(params string[] commands)
+    {
+        string output = "";
+        foreach (var command in commands) output += Program.Execute(command);
+        return output;
+    }
+
+    public static GameObject Find(string name) => GameObject.Find(name);
+
+    public static T Get<T>(string name) where T : class => GameObject.Find(name).GetComponent<T>();
+}
