@@ -17,8 +17,8 @@ public class ActivateBuyPanel : MonoBehaviour
 	{
 		if (Input.GetKeyDown("space")) 
 		{
-			// The flag starts false, so the first press opens the panel.
-			PanelActive = !PanelActive;
+			// The flag follows the panel, which B may have closed, so each press flips what shows.
+			PanelActive = !PanelMenu.activeSelf;
 			OpenPanel();
 		}
 	}

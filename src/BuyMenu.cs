@@ -11,7 +11,8 @@ public class BuyMenu : MonoBehaviour {
 	void Update () {
         if (Input.GetKeyDown("b"))
             {
-                PanelActive = !PanelActive;
+                // The flag follows the panel, which Space may have opened, so B closes it.
+                PanelActive = !gameObject.activeSelf;
                 OpenPanel();
             }
 	}

@@ -21,6 +21,7 @@ public static class SiteLock
 				if(!m.Success)
 				{
 					Application.ExternalEval("window.top.location='"+redirect+"';"); 
+					return false;
 				}
 				
 				string site = m.Value;

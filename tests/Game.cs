@@ -31,4 +31,13 @@ static class Game
     public static GameObject Find(string name) => GameObject.Find(name);
 
     public static T Get<T>(string name) where T : class => GameObject.Find(name).GetComponent<T>();
+
+    // Leaves the main soldier one hit from death and plays until the game-over object has started.
+    public static GameObject LoseMainSoldier()
+    {
+        Get<PlayerIA_Life>("Player").life = 0.01f;
+        for (int frame = 0; frame < 6000 && Find("GameOver") == null; frame++) EngineHost.Frame();
+        EngineHost.Frame();
+        return Find("GameOver");
+    }
 }
