@@ -1,5 +1,7 @@
 // Starts the scenes that the example builds and drives them with the example's commands.
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -39,5 +41,24 @@ static class Game
         for (int frame = 0; frame < 6000 && Find("GameOver") == null; frame++) EngineHost.Frame();
         EngineHost.Frame();
         return Find("GameOver");
+    }
+
+    // Places a copy of the enemy that a spawner of the waves brings, as its spawner would.
+    public static GameObject Spawn(string enemy, float x, float y)
+    {
+        var prefab = Spawners(Find("Waves").transform).Select(s => s.GetType().GetField("enemy").GetValue(s) as GameObject)
+            .First(e => e.name == enemy);
+        return (GameObject)Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.identity);
+    }
+
+    static IEnumerable<MonoBehaviour> Spawners(Transform t) => t.gameObject.GetComponents<MonoBehaviour>()
+        .Where(c => c.GetType().GetField("enemy") != null)
+        .Concat(Enumerable.Range(0, t.childCount).SelectMany(i => Spawners(t.GetChild(i))));
+
+    // A copy of the prefab at the target, so that it touches it in the next frame.
+    public static void Hit(GameObject target, GameObject projectile)
+    {
+        Object.Instantiate(projectile, target.transform.position, Quaternion.identity);
+        EngineHost.Frame();
     }
 }
