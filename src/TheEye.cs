@@ -63,19 +63,20 @@ public class TheEye : MonoBehaviour
 		}
 	}
 
+	// In world axes: the eye turns to face the player, so its own axes would carry it away.
 	void Direction()
 	{
 		if (movedirection)
 		{
-		transform.Translate (Vector3.left * 5 * Time.deltaTime);
+		transform.Translate (Vector3.left * 5 * Time.deltaTime, Space.World);
 		}
 		if (!movedirection)
 		{
-			transform.Translate (Vector3.right * 5 * Time.deltaTime);
+			transform.Translate (Vector3.right * 5 * Time.deltaTime, Space.World);
 		}
 		if (transform.position.y >= 18)
 		{
-			transform.Translate (Vector3.down * 1 * Time.deltaTime);
+			transform.Translate (Vector3.down * 1 * Time.deltaTime, Space.World);
 		}
 	}
 

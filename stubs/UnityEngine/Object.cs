@@ -170,6 +170,8 @@ namespace UnityEngine
         }
     }
 
+    public enum Space { World, Self }
+
     public class Transform : Component
     {
         public Vector3 localPosition;
@@ -229,7 +231,10 @@ namespace UnityEngine
             return new Vector3(v.x / localScale.x, v.y / localScale.y, v.z / localScale.z);
         }
 
-        public void Translate(Vector3 translation) => position += rotation * translation;
+        public void Translate(Vector3 translation) => Translate(translation, Space.Self);
+
+        public void Translate(Vector3 translation, Space relativeTo) =>
+            position += relativeTo == Space.World ? translation : rotation * translation;
 
         public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
 
