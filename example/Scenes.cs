@@ -69,7 +69,7 @@ public static class Scenes
         var stats = Obj("SoldierStats", null, 0, 0, "SoldierStats").Add<Soliders_BaseStats>(s =>
         {
             s.HP = 100; s.HP_Recovery = 10; s.DMG = 10; s.Magazine_Size = 20; s.Fire_Delay = 0.2f; s.Reload_Time = 2;
-            s.skill_DMG_multiplier = 1.5f; s.skill_Reload_Time = 10; s.skill_Impacts_allowed = 2; s.reload_cost = 20;
+            s.skill_DMG_multiplier = 1.1f; s.skill_Reload_Time = 10; s.skill_Impacts_allowed = 2; s.reload_cost = 20;
             s.buysoldiercost = 100;
         });
         var soldierCount = Obj("SoldierCount").Add<IA_PlayerAmount>();

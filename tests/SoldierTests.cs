@@ -84,7 +84,7 @@ public class SoldierTests
         Assert.Null(Game.Find("Grenade"));
         Game.Do("wait 5", "hold Fire2 0.1");
         var grenade = Game.Get<Bullet_GranadeSkill>("Grenade");
-        Assert.Equal(15, grenade.Damage);
+        Assert.Equal(11, grenade.Damage, 3);
         Assert.Equal(2, grenade.Impacts_before_destroy);
         Game.Do("hold Fire2 0.1");
         Assert.Single(GameObject.FindGameObjectsWithTag("Granade_Player1Skill"));
@@ -121,7 +121,8 @@ public class SoldierTests
         var second = Game.Spawn("Walker", 15, -12.8f).GetComponent<Life>();
         Game.Do("mouse 1100 176", "wait 0.1", "hold Fire2 0.05");
         Game.Do("wait 0.8");
-        Assert.Equal((20f, 20f), (first.life, second.life));
+        Assert.Equal(28, first.life, 3);
+        Assert.Equal(28, second.life, 3);
         Assert.Null(Game.Find("Grenade"));
     }
 
