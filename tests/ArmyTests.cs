@@ -7,8 +7,6 @@ using Xunit;
 
 public class ArmyTests
 {
-    static GameObject[] All(string name) => EngineHost.ActiveObjects().Where(g => g.name == name).ToArray();
-
     static GuiElements Money => Game.Get<GuiElements>("GUI_Elements");
 
     // Buys a soldier with the buy panel's button and closes the panel.
@@ -16,7 +14,7 @@ public class ArmyTests
     {
         Money.Money = money;
         Game.Do("key space", "wait 0.05", "click BuySoldier", "key space");
-        return All("Soldier").Last();
+        return Game.All("Soldier").Last();
     }
 
     [Fact]
@@ -30,14 +28,14 @@ public class ArmyTests
         Assert.Equal("SOLDIERS 1/5", Game.Get<Text>("SoldierCountText").text);
         Game.Do("click BuySoldier", "wait 0.05");
         Assert.Equal(400, Money.Money);
-        var soldier = All("Soldier").Single();
+        var soldier = Game.All("Soldier").Single();
         Assert.Equal(-13.8f, soldier.transform.position.y);
-        Assert.Equal(soldier.transform.position, All("Smoke").Single().transform.position);
+        Assert.Equal(soldier.transform.position, Game.All("Smoke").Single().transform.position);
         Assert.Equal("SOLDIERS 2/5", Game.Get<Text>("SoldierCountText").text);
         Assert.Equal("$400", Game.Get<BuyPlayerSoldier1>("BuySoldier").pricetext.text);
         Game.Do("click BuySoldier", "wait 0.05", "click BuySoldier", "wait 0.05");
         Assert.Equal(0, Money.Money);
-        Assert.Equal(2, All("Soldier").Length);
+        Assert.Equal(2, Game.All("Soldier").Length);
         Money.Money = 10000;
         Game.Do("click BuySoldier", "wait 0.05", "click BuySoldier", "wait 0.05", "click BuySoldier", "wait 0.05");
         Assert.Equal("SOLDIERS 5/5", Game.Get<Text>("SoldierCountText").text);
@@ -62,7 +60,7 @@ public class ArmyTests
         var shooter = soldier.GetComponentInChildren<PlayerIA_ShootArms>();
         Assert.Equal(near, soldier.GetComponentInChildren<PlayerIA_LookAt>().EnemyTarget);
         Assert.Equal(-1, soldier.transform.localScale.x);
-        var pellet = All("Pellet").First();
+        var pellet = Game.All("Pellet").First();
         Assert.Null(pellet.transform.parent);
         Assert.Equal(10, pellet.GetComponent<BulletPlayer>().Damage);
         shooter.MagazineBullet = 1;
@@ -77,17 +75,17 @@ public class ArmyTests
         Money.Money = 19;
         Game.Do("wait 4");
         Assert.Equal((0, 19), (shooter.MagazineBullet, Money.Money));
-        var volley = All("SkillBullet");
+        var volley = Game.All("SkillBullet");
         for (int frame = 0; frame < 180 && volley.Length == 0; frame++)
         {
             EngineHost.Frame();
-            volley = All("SkillBullet");
+            volley = Game.All("SkillBullet");
         }
         Assert.Equal(11, volley.Single().GetComponent<BulletMG2_Skill>().Damage, 3);
         Assert.True(Time.time > 10);
         Game.Do("wait 0.02");
-        Assert.All(All("SkillPellet"), p => Assert.Equal(11, p.GetComponent<BulletPlayer>().Damage, 3));
-        Assert.NotEmpty(All("SkillPellet"));
+        Assert.All(Game.All("SkillPellet"), p => Assert.Equal(11, p.GetComponent<BulletPlayer>().Damage, 3));
+        Assert.NotEmpty(Game.All("SkillPellet"));
     }
 
     [Fact]
@@ -118,7 +116,7 @@ public class ArmyTests
         Game.Do("wait 0.05");
         Object.Destroy(ghost);
         Assert.Equal(92, life.life);
-        Assert.Contains(All("NumberPopup"), p => p.GetComponentInChildren<Text>().text == "8.0");
+        Assert.Contains(Game.All("NumberPopup"), p => p.GetComponentInChildren<Text>().text == "8.0");
         Game.Get<Soliders_BaseStats>("SoldierStats").HP = 150;
         life.lvlup_HP_increase = 10;
         Game.Do("wait 1");

@@ -6,8 +6,6 @@ using Xunit;
 
 public class EnemyTests
 {
-    static GameObject[] All(string name) => EngineHost.ActiveObjects().Where(g => g.name == name).ToArray();
-
     // A long life for the main soldier, so that it outlives the enemies that a test waits for.
     static void StartHardy()
     {
@@ -21,22 +19,22 @@ public class EnemyTests
     {
         StartHardy();
         Game.Do("wait 1.8");
-        Assert.Empty(All("Walker"));
+        Assert.Empty(Game.All("Walker"));
         Game.Do("wait 0.2");
-        var walker = All("Walker").Single().transform.position;
+        var walker = Game.All("Walker").Single().transform.position;
         Assert.Equal(-13.5f, walker.y, 1);
         Assert.True(walker.x > 33.7f && walker.x <= 34 || walker.x > -38.5f && walker.x < -37.2f);
         Game.Get<WaveControl>("WAVE 1").NextWave.SetActive(true);
         Game.Do("wait 5");
-        Assert.Empty(All("Eagle"));
+        Assert.Empty(Game.All("Eagle"));
         Game.Do("wait 0.1");
-        Assert.Equal(-44, All("Eagle").Single().transform.position.x, 0);
+        Assert.Equal(-44, Game.All("Eagle").Single().transform.position.x, 0);
         Game.Do("wait 3");
-        Assert.Equal(28, All("Ghost").Single().transform.position.y, 0);
+        Assert.Equal(28, Game.All("Ghost").Single().transform.position.y, 0);
         Game.Do("wait 1.85");
-        Assert.Empty(All("Bomb"));
+        Assert.Empty(Game.All("Bomb"));
         Game.Do("wait 0.1");
-        Assert.Equal(42, All("Bomb").Single().transform.position.y, 0);
+        Assert.Equal(42, Game.All("Bomb").Single().transform.position.y, 0);
         var crystals = Game.Spawn("CrystalEnemy", 30, 30).transform.GetChild(1);
         Game.Do("wait 1.1");
         Assert.Equal(1, crystals.childCount);
@@ -120,10 +118,10 @@ public class EnemyTests
         var mover = walker.GetComponent<TheDarkMovement>();
         Game.Do("wait 4.05");
         Assert.Equal(0, mover.movementSpeed);
-        Assert.Single(All("AttackSymbol"));
-        Assert.Empty(All("GroundAttack"));
+        Assert.Single(Game.All("AttackSymbol"));
+        Assert.Empty(Game.All("GroundAttack"));
         Game.Do("wait 1");
-        Assert.Single(All("GroundAttack"));
+        Assert.Single(Game.All("GroundAttack"));
         Assert.Equal(0, mover.movementSpeed);
         Assert.True(Game.Find("Main Camera").GetComponent<Animator>().GetBool("ShakeONEasy"));
         Game.Do("wait 1");
@@ -142,25 +140,25 @@ public class EnemyTests
         StartHardy();
         var eye = Game.Spawn("Eye", 0, 20);
         Game.Do("wait 0.5");
-        Assert.Equal(2, All("EnemyBullet").Length);
+        Assert.Equal(2, Game.All("EnemyBullet").Length);
         Game.Do("wait 2");
         Assert.Equal(0, eye.GetComponent<EnemyShoot>().MagazineBullet);
-        Assert.Empty(All("EnemyBullet"));
+        Assert.Empty(Game.All("EnemyBullet"));
         Game.Do("wait 1");
-        Assert.Equal(2, All("EnemyBullet").Length + 2 - (int)eye.GetComponent<EnemyShoot>().MagazineBullet);
+        Assert.Equal(2, Game.All("EnemyBullet").Length + 2 - (int)eye.GetComponent<EnemyShoot>().MagazineBullet);
         var bullet = eye.GetComponent<EnemyShoot>().Bullet;
         Object.Destroy(eye);
         Game.Do("wait 3");
-        Assert.Empty(All("EnemyBullet"));
+        Assert.Empty(Game.All("EnemyBullet"));
         var soldier = Game.Get<PlayerIA_Life>("Player");
         soldier.life = 50;
         Object.Instantiate(bullet, soldier.transform.position - new Vector3(3.75f, 0, 0), Quaternion.identity);
         Game.Do("wait 0.05");
         Assert.Equal(45, soldier.life);
         Assert.Equal("5.0", Game.Find("NumberPopup").GetComponentInChildren<Text>().text);
-        Assert.Empty(All("EnemyBullet"));
+        Assert.Empty(Game.All("EnemyBullet"));
         Game.Hit(Game.Find("Ground"), bullet);
-        Assert.Empty(All("EnemyBullet"));
+        Assert.Empty(Game.All("EnemyBullet"));
         Assert.NotNull(Game.Find("DeathExplosion"));
     }
 
@@ -176,7 +174,7 @@ public class EnemyTests
         Game.Do("wait 12");
         Assert.True(crystalEnemy.GetComponent<Crystal_Enemy_Movement>().playerdetected);
         Game.Do("wait 0.2");
-        Assert.Contains(All("Crystal"), c => c.transform.position.y < crystalEnemy.transform.position.y - 4);
+        Assert.Contains(Game.All("Crystal"), c => c.transform.position.y < crystalEnemy.transform.position.y - 4);
     }
 
     [Fact]
@@ -230,6 +228,6 @@ public class EnemyTests
         Game.Spawn("Ghost", 0, -13.8f);
         Game.Do("wait 0.05");
         Assert.NotNull(Game.Find("AttackFx"));
-        Assert.Equal(2, All("NumberPopup").Length);
+        Assert.Equal(2, Game.All("NumberPopup").Length);
     }
 }

@@ -32,6 +32,9 @@ static class Game
 
     public static GameObject Find(string name) => GameObject.Find(name);
 
+    // Every active object of that name.
+    public static GameObject[] All(string name) => EngineHost.ActiveObjects().Where(g => g.name == name).ToArray();
+
     public static T Get<T>(string name) where T : class => GameObject.Find(name).GetComponent<T>();
 
     // Leaves the main soldier one hit from death and plays until the game-over object has started.
