@@ -130,7 +130,7 @@ public static class Scenes
         }
         var skillBullet = Prefab("SkillBullet", "BulletMG3_Skill");
         skillBullet.Add<BoxCollider2D>(b => b.size = new Vector2(0.5f, 0.5f));
-        var skillScript = skillBullet.Add<BulletMG2_Skill>(b => { b.Explosion = hit; b.DamageCanvas = popup; });
+        var skillScript = skillBullet.Add<BulletMG2_Skill>(b => { b.Explosion = hit; b.DamageCanvas = popup; b.bulletSpeed = 30; });
         foreach (float angle in new[] { 10f, -10f })
         {
             var pellet = Bullet("SkillPellet", hit, popup, skillBullet, angle);
@@ -153,7 +153,6 @@ public static class Scenes
         // Enemies
         var walker = Enemy("Walker", 10, 3);
         var walkerLife = EnemyLife(walker, 50, death, coin);
-        walker.Add<Animator>();
         walker.Add<TheDarkMovement>(m => { m.movementSpeed = 3; m.AttackAnimation = attackFx; m.X_Scale = 1; });
         var attackPlace = Obj("AttackPlace", walker, 2, 0);
         var symbolPlace = Obj("SymbolPlace", walker, 0, 3);
@@ -174,7 +173,6 @@ public static class Scenes
 
         var eye = Enemy("Eye", 5, 3);
         EnemyLife(eye, 25, death, coin);
-        eye.Add<Animator>();
         eye.Add<TheEye>(e => e.ScaleY = 1);
         var eyeHole = Obj("FireHole", eye, 2, 0);
         eye.Add<EnemyShoot>(s =>
@@ -421,18 +419,23 @@ public static class Scenes
         return enemy;
     }
 
-    static Life EnemyLife(GameObject enemy, float life, GameObject death, GameObject coin) => enemy.Add<Life>(l =>
+    // Life plays its hit animation on the enemy's Animator.
+    static Life EnemyLife(GameObject enemy, float life, GameObject death, GameObject coin)
     {
-        l.life = life; l.HealthBar = Bar(enemy.transform.GetChild(0).gameObject, "HealthBar"); l.DeadAnimation = death; l.moneycoin = coin;
-        l.min_Money = 10; l.max_Money = 20; l.min_Score = 10; l.max_Score = 20;
-    });
+        enemy.Add<Animator>();
+        return enemy.Add<Life>(l =>
+        {
+            l.life = life; l.HealthBar = Bar(enemy.transform.GetChild(0).gameObject, "HealthBar"); l.DeadAnimation = death; l.moneycoin = coin;
+            l.min_Money = 10; l.max_Money = 20; l.min_Score = 10; l.max_Score = 20;
+        });
+    }
 
     static GameObject Bullet(string name, GameObject hit, GameObject popup, GameObject parent = null, float angle = 0)
     {
         var bullet = parent == null ? Prefab(name, "BulletFriend") : Obj(name, parent, 0, 0, "BulletFriend");
         bullet.transform.localRotation = Quaternion.Euler(0, 0, angle);
         bullet.Add<BoxCollider2D>(b => b.size = new Vector2(0.5f, 0.5f));
-        bullet.Add<BulletPlayer>(b => { b.Explosion = hit; b.DamageCanvas = popup; });
+        bullet.Add<BulletPlayer>(b => { b.Explosion = hit; b.DamageCanvas = popup; b.bulletSpeed = 30; });
         return bullet;
     }
 

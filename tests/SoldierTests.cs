@@ -110,6 +110,24 @@ public class SoldierTests
         Assert.Equal(life.ScoreEarned, Game.Get<Score_Store>("Star").scoring);
         Assert.Equal("$" + life.MoneyEarned, Game.Find("Coin").GetComponentInChildren<Text>().text);
         Assert.InRange(life.MoneyEarned, 10, 19);
+        var ghost = Game.Spawn("Ghost", -20, -13.8f);
+        Game.Hit(ghost, Game.Get<Shootbulletwithmouse>("Arm").Bullet);
+        Assert.Equal(15, ghost.GetComponent<Life>().life);
+        Assert.Empty(EngineHost.Errors);
+    }
+
+    [Fact]
+    public void BulletsReachAnEyeThatPatrolsAtItsLowestAboveTheSoldier()
+    {
+        Game.Start();
+        var eye = Game.Spawn("Eye", 20, 18);
+        var life = eye.GetComponent<Life>();
+        // Screen pixels for Scene1's camera (centred on 0, 0, orthographic size 25, 720 pixels high),
+        // a few units ahead of the eye, which moves left at 5 a second.
+        for (int i = 0; i < 30 && life.life == 25; i++)
+            Game.Do($"mouse {640 + (eye.transform.position.x - 5) * 14.4f} {360 + eye.transform.position.y * 14.4f}", "hold Fire1 0.05");
+        for (int i = 0; i < 60 && life.life == 25; i++) Game.Do("wait 0.05");
+        Assert.True(life.life < 25);
     }
 
     [Fact]
