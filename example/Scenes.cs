@@ -288,7 +288,7 @@ public static class Scenes
 
         // Panels: the buy panel, the pause menu with the sound buttons, and the controls hint.
         var panel = Obj("BuyPanel");
-        panel.Add<BuyMenu>();
+        var buyMenu = panel.Add<BuyMenu>();
         money.MoneyTextBuyPanel = Label(panel, "PanelMoney");
         var buy = Obj("BuySoldier", panel).Add<BuyPlayerSoldier1>(b =>
         {
@@ -312,9 +312,10 @@ public static class Scenes
             m.mainMixer = mixer; m.soundON = new Sprite("sound_on"); m.soundOff = new Sprite("sound_off"); m.gameObject.Add<Image>();
         }), m => m.SetMusicVolume0());
         pause.SetActive(false);
+        buyMenu.MainMenu = pause;
         var controls = Obj("Controls");
-        controls.Add<ActivateBuyPanel>(a => a.PanelMenu = panel);
-        controls.Add<ActivateMainMenu>(a => a.MainMenu = pause);
+        controls.Add<ActivateBuyPanel>(a => { a.PanelMenu = panel; a.MainMenu = pause; });
+        controls.Add<ActivateMainMenu>(a => { a.MainMenu = pause; a.BuyMenu = panel; });
         controls.Add<Dissable_PlayerInput>(d => { d.MainMenu = pause; d.BuyMenu = panel; });
         var canvas = Obj("Canvas");
         var shortHint = Prefab("ControlsShort");

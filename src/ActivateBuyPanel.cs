@@ -6,6 +6,7 @@ using UnityEngine;
 public class ActivateBuyPanel : MonoBehaviour 
 {
 	public GameObject PanelMenu;
+	public GameObject MainMenu;
 	private bool PanelActive;
 
 	void Start() 
@@ -25,13 +26,13 @@ public class ActivateBuyPanel : MonoBehaviour
 
 	void OpenPanel()
 	{
-		//When toogle is off, Panel is off, game resumes
+		//When toogle is off, Panel is off, game resumes unless the pause menu is still shown
 		if (PanelActive == false) 
 		{
 			PanelMenu.SetActive(false);
 			// Setting the time scale to 0 freezes physics and scaled time but still lets Update
 			// and UI input run.
-			Time.timeScale = 1;
+			Time.timeScale = MainMenu.activeSelf ? 0 : 1;
 		}
 		//When toogle is on, Panel is on, game pauses
 		if (PanelActive == true) 

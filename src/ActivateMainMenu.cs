@@ -6,6 +6,7 @@ using UnityEngine;
 public class ActivateMainMenu : MonoBehaviour {
 	
 	public GameObject MainMenu;
+	public GameObject BuyMenu;
 	private bool MenuActive;
 
 	void Start() 
@@ -35,11 +36,11 @@ public class ActivateMainMenu : MonoBehaviour {
 			MainMenu.SetActive(true);
 			Time.timeScale = 0;
 		}
-		//When toogle is off, Panel is off, game resumes
+		//When toogle is off, Panel is off, game resumes unless the buy panel is still shown
 		if (MenuActive == false) 
 		{
 			MainMenu.SetActive(false);
-			Time.timeScale = 1;
+			Time.timeScale = BuyMenu.activeSelf ? 0 : 1;
 		}
 	}
 }

@@ -2,6 +2,7 @@ using UnityEngine;
 
 public class BuyMenu : MonoBehaviour {
     bool PanelActive;
+    public GameObject MainMenu;
 	// Use this for initialization
 	void Start () {
 	
@@ -19,14 +20,14 @@ public class BuyMenu : MonoBehaviour {
 
     /// <summary>
     /// Applies PanelActive. Showing the panel sets timeScale to 0, which stops physics and
-    /// deltaTime-scaled motion; hiding it sets timeScale back to 1.
+    /// deltaTime-scaled motion; hiding it sets timeScale back to 1 unless the pause menu is shown.
     /// </summary>
     public void OpenPanel()
     {
         if (PanelActive == false)
         {
             gameObject.SetActive(false);
-            Time.timeScale = 1f;
+            Time.timeScale = MainMenu.activeSelf ? 0f : 1f;
         }
         if (PanelActive == true)
         {

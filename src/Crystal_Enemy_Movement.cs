@@ -27,6 +27,7 @@ public class Crystal_Enemy_Movement : MonoBehaviour {
 		// Also true after the selected player is destroyed, which picks a new random target.
 		if (PlayerSelected == null){ 
 			targetPlayer = GameObject.FindGameObjectsWithTag("Player");
+			if (targetPlayer.Length == 0) return;
 			PlayerSelected = targetPlayer[Random.Range(0, targetPlayer.Length)];
 		}
 

@@ -10,6 +10,7 @@ public class FlyingBomb_Life : MonoBehaviour
 	public int life;
 	public Slider HealthBar;
 	public GameObject DeadAnimation;
+	bool dead;
 
 	// Use this for initialization
 	void Start () 
@@ -35,9 +36,10 @@ public class FlyingBomb_Life : MonoBehaviour
 			life -= 5;
 			HealthBar.value = life;
 		}
-		//If life =<0
-		if (life <= 0) 
+		//If life =<0, once: more hits may come before the object is removed
+		if (life <= 0 && !dead) 
 		{
+			dead = true;
 			//Add money amount to player
 			GameObject moneygui;
 			// Requires an object named "GUI_Elements" with a GuiElements component.

@@ -14,6 +14,7 @@ public class Life : MonoBehaviour
 
     public GameObject DeadAnimation;
     Animator hitAnimation;
+    bool dead;
     public int MoneyEarned;
     public int min_Money;
     public int max_Money;
@@ -116,9 +117,10 @@ public class Life : MonoBehaviour
 
 
         // Checked after every collision; rewards go to the GuiElements and Score_Store on the
-        // GUI_Elements object.
-        if (life <= 0)
+        // GUI_Elements object, once, though more hits may come before the object is removed.
+        if (life <= 0 && !dead)
         {
+            dead = true;
             GameObject GUIObj = GameObject.Find("GUI_Elements");
             GuiElements end_match_money = GUIObj.GetComponent<GuiElements>();
             end_match_money.Money += MoneyEarned;

@@ -22,11 +22,12 @@ public class TheDarkMovement : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // A new target is picked only when the old one is destroyed; this needs at least one
-        // Player object, or the random index fails on an empty array.
+        // A new target is picked only when the old one is destroyed; with no Player object left
+        // it stands still.
         if (PlayerSelected == null)
         {
             targetPlayer = GameObject.FindGameObjectsWithTag("Player");
+            if (targetPlayer.Length == 0) return;
             PlayerSelected = targetPlayer[UnityEngine.Random.Range(0, targetPlayer.Length)];
         }
         Target = PlayerSelected.transform.position;

@@ -25,6 +25,7 @@ public class TheEye : MonoBehaviour
 		if (PlayerTarget == null)
 		{
 			PlayerTarget = GameObject.FindWithTag("Player");
+			if (PlayerTarget == null) return;
 		}
 		
 		Point = PlayerTarget.transform.position;

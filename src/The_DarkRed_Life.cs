@@ -6,6 +6,7 @@ public class The_DarkRed_Life : MonoBehaviour {
 	public float life;
 	public Slider HealthBar;
 	public GameObject DeadAnimation;
+	bool dead;
 
 	void Start () 
     {
@@ -30,8 +31,10 @@ public class The_DarkRed_Life : MonoBehaviour {
             HealthBar.value = life;
 			Destroy (Hit.gameObject);
 		}
-		if (life < 0)
+		// Once: more hits may come before the object is removed.
+		if (life < 0 && !dead)
 		{
+			dead = true;
 			GameObject Moneygui = GameObject.Find ("GUI_Elements");
 			GuiElements playerScript = Moneygui.GetComponent<GuiElements> ();
 			// The kill reward is a fixed 100 money.

@@ -26,6 +26,7 @@ public class The_DarkRed_Movement : MonoBehaviour {
 			// A new target is drawn only when the current one is gone. The integer Range excludes
 			// its max, so every index is valid.
 			targetPlayer = GameObject.FindGameObjectsWithTag ("Player");
+			if (targetPlayer.Length == 0) return;
 			PlayerSelected = targetPlayer[Random.Range(0, targetPlayer.Length)];
 			}
 

@@ -43,12 +43,14 @@ public class EnemyTests
     }
 
     [Fact]
-    public void ChasersFollowTheirSoldierFaceItAndTakeAnotherWhenItDies()
+    public void ChasersFollowTheirSoldierFaceItTakeAnotherWhenItDiesAndWaitWhenNoneIsLeft()
     {
         StartHardy();
         var walker = Game.Spawn("Walker", 20, -13.5f);
         var ghost = Game.Spawn("Ghost", -20, -13.8f);
         var red = Game.Spawn("RedOne", 20, -13.8f);
+        Game.Spawn("Eye", 0, 28);
+        Game.Spawn("CrystalEnemy", -20, 25);
         Game.Do("wait 1");
         Assert.Equal(17, walker.transform.position.x, 1);
         Assert.Equal(1, walker.transform.localScale.x);
@@ -67,6 +69,9 @@ public class EnemyTests
         float walkerDistance = Mathf.Abs(walker.transform.position.x - bought.transform.position.x);
         Game.Do("wait 0.5");
         Assert.True(Mathf.Abs(walker.transform.position.x - bought.transform.position.x) < walkerDistance);
+        Object.Destroy(bought);
+        Game.Do("wait 0.5");
+        Assert.DoesNotContain(EngineHost.Errors, e => e.StackTrace.Contains(".Update()"));
     }
 
     [Fact]

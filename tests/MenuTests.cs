@@ -7,7 +7,7 @@ using Xunit;
 public class MenuTests
 {
     [Fact]
-    public void EscapePausesTheGameAndTheSoldierStandsStillUntilItCloses()
+    public void EscapePausesTheGameAndTheSoldierStandsStillUntilItAndTheBuyPanelClose()
     {
         Game.Start();
         Game.Do("wait 0.5", "key escape");
@@ -21,6 +21,15 @@ public class MenuTests
         Assert.Equal(1, Time.timeScale);
         Game.Do("hold right 1");
         Assert.True(Game.Find("Player").transform.position.x > x);
+        Game.Do("key space", "key escape", "key escape");
+        Assert.NotNull(Game.Find("BuyPanel"));
+        Assert.Equal(0, Time.timeScale);
+        Game.Do("key escape", "key b");
+        Assert.Equal(0, Time.timeScale);
+        Game.Do("key space", "key space");
+        Assert.Equal(0, Time.timeScale);
+        Game.Do("key escape");
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
