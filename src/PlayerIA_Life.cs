@@ -27,6 +27,7 @@ public class PlayerIA_Life : MonoBehaviour
    GameObject stat_target;
 
     public GameObject damage_text;
+    bool dead;
 
 
 
@@ -95,9 +96,11 @@ public class PlayerIA_Life : MonoBehaviour
 
 
 
-        // Destroying the soldier also stops its InvokeRepeating timers.
-        if (life <= 0)
+        // Destroying the soldier also stops its InvokeRepeating timers. Once: more hits may come
+        // before the object is removed.
+        if (life <= 0 && !dead)
         {
+            dead = true;
             Instantiate(deadFx, gameObject.transform.position, Quaternion.identity);
 
             // Spawned at the prefab's own stored position, not at the soldier.

@@ -166,6 +166,9 @@ public class MenuTests
         Game.Start();
         Game.Do("wait 0.1");
         Game.Get<Score_Store>("Star").scoring = 42;
+        var soldier = Game.Find("Player").transform.position;
+        Game.Spawn("Walker", soldier.x, soldier.y);
+        Game.Spawn("Walker", soldier.x, soldier.y);
         var gameOver = Game.LoseMainSoldier();
         Assert.Equal(42, gameOver.GetComponent<Score_Store>().scoring);
         Assert.Equal("42", Game.Get<Text>("FinalScore").text);
