@@ -1,0 +1,46 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+//Makes it explodes
+public class FlyingBomb_Timer : MonoBehaviour 
+{
+	/// <summary>
+	/// Counts down once per second and spawns Explosion when the count reaches exactly 0.
+	/// </summary>
+	public int TimerToExplode;
+	public Text Timer_text;
+	public GameObject Explosion;
+
+	// Use this for initialization
+	void Start () 
+	{
+		TimerScript ();
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		string Timer_text_string = TimerToExplode.ToString ();
+		Timer_text.text = Timer_text_string;
+
+		// Only an exact 0 triggers the explosion. A starting value of 0 explodes on the first
+		// frame.
+		if (TimerToExplode == 0) 
+		{
+			Instantiate (Explosion, gameObject.transform.position, gameObject.transform.rotation);
+			Destroy (gameObject);
+		}
+	}
+
+	void TimerScript()
+	{
+		// The first tick is after 1 s and then every 1 s in scaled time, so the countdown stops
+		// while the game is paused.
+		InvokeRepeating ("Timer", 1, 1);
+	}
+
+	void Timer()
+	{
+		TimerToExplode -= 1;
+	}
+}
