@@ -43,8 +43,8 @@ public class Shootbulletwithmouse : MonoBehaviour
 
     public float lvlup_dmg_increase;
 
-    Quaternion test1;
-    float RotationTest;
+    Quaternion FireHole_Rotation;
+    float Propagation_Random;
 
     
 
@@ -114,9 +114,9 @@ public class Shootbulletwithmouse : MonoBehaviour
     {
         // Random spread: only the quaternion's raw z component is shifted, so the angle changes by
         // a small non-linear amount.
-        RotationTest = Random.Range(-0.05f, 0.05f);
-        test1 = FireHole.transform.rotation;
-        test1.z = FireHole.transform.rotation.z + RotationTest;
+        Propagation_Random = Random.Range(-0.05f, 0.05f);
+        FireHole_Rotation = FireHole.transform.rotation;
+        FireHole_Rotation.z = FireHole.transform.rotation.z + Propagation_Random;
 
         if (Input.GetButton("Fire1") == false)
         {
@@ -131,7 +131,7 @@ public class Shootbulletwithmouse : MonoBehaviour
              
             GameObject CloneFireHoleFlash = (GameObject)Instantiate(BulletFlash, FireHoleFlash.transform.position, FireHoleFlash.transform.rotation);
 
-            GameObject cloneBullet = (GameObject)Instantiate(Bullet, FireHole.transform.position, test1);
+            GameObject cloneBullet = (GameObject)Instantiate(Bullet, FireHole.transform.position, FireHole_Rotation);
             cloneBullet.GetComponent<BulletPlayer>().Damage = WeaponDamage;
             
             GameObject cloneCartridge = (GameObject)Instantiate(BulletCartridge, FireHoleCartridge.transform.position, FireHoleCartridge.transform.rotation);
@@ -163,7 +163,7 @@ public class Shootbulletwithmouse : MonoBehaviour
         {
             skill_timer = 0;
             nextFire_skill = Time.time + fireRateSkill;
-            GameObject cloneGranade = (GameObject)Instantiate(granade, FireHole.transform.position, test1);
+            GameObject cloneGranade = (GameObject)Instantiate(granade, FireHole.transform.position, FireHole_Rotation);
             // Both values are written after spawning, overriding the prefab defaults before the
             // grenade's first collision.
             cloneGranade.GetComponent<Bullet_GranadeSkill>().Impacts_before_destroy = skill_impacts;

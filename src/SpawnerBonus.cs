@@ -10,7 +10,7 @@ public class SpawnerBonus : MonoBehaviour {
 		/// <summary>
 		/// Bonus enemies always appear at this fixed point.
 		/// </summary>
-		Vector3 Xselection = new Vector3 (-44 , 11, 1);
+		Vector3 SpawnPosition = new Vector3 (-44 , 11, 1);
 		
 		// Use this for initialization
 		void Start () 
@@ -27,7 +27,7 @@ public class SpawnerBonus : MonoBehaviour {
 		{ 
 		spawnTime = Random.Range (min_SpawnTime, Max_SpawnTime);
 		timer = 0;
-		Instantiate(enemy, Xselection, Quaternion.identity);
+		Instantiate(enemy, SpawnPosition, Quaternion.identity);
 		}
 		timer += Time.deltaTime;
 		}

@@ -18,10 +18,10 @@ public class destroy_afterspacebar : MonoBehaviour {
 	void Update () {
 		if (Input.GetKeyDown ("space")) 
 		{
-			GameObject ScoreGUI = (GameObject)Instantiate(Controls, Controls_Place.transform.position, Quaternion.identity);
+			GameObject CloneControls = (GameObject)Instantiate(Controls, Controls_Place.transform.position, Quaternion.identity);
 			// Reparenting keeps the new object inside the same UI hierarchy as the object it
 			// replaces.
-			ScoreGUI.transform.parent = gameObject.transform.parent;
+			CloneControls.transform.parent = gameObject.transform.parent;
 			Destroy (gameObject);
 		}
 
