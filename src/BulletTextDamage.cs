@@ -11,10 +11,8 @@ public class BulletTextDamage : MonoBehaviour {
 
 	void Start () 
 	{
-		//Converts the Damage to a Text
-		string DamageConverted = Damage.ToString("0.0");
-		//Displays it on the canvas
-		DamageCanvas.text = DamageConverted;
+		//Displays the Damage as text on the canvas
+		DamageCanvas.text = Damage.ToString("0.0");
 	}
 	
 	// Update is called once per frame

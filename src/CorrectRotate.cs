@@ -22,18 +22,18 @@ public class CorrectRotate : MonoBehaviour
         if(FlipBool.LookleftActive == true)
         {
             Point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            double AngleRad = Mathf.Atan2(Point.y - rotateReference.transform.position.y, Point.x - rotateReference.transform.position.x);
+            float AngleRad = Mathf.Atan2(Point.y - rotateReference.transform.position.y, Point.x - rotateReference.transform.position.x);
             // Atan2 gives radians; for example a point straight above gives pi/2, which is 90
             // degrees.
-            AngleDeg = (180 / Mathf.PI) * (float)AngleRad;
+            AngleDeg = (180 / Mathf.PI) * AngleRad;
             transform.rotation = Quaternion.Euler(0f, 0f, AngleDeg);
         }
 
         if (FlipBool.LookleftActive == false)
         {
             Point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            double AngleRad = Mathf.Atan2(Point.y - rotateReference.transform.position.y, Point.x - rotateReference.transform.position.x);
-            AngleDeg = (180 / Mathf.PI) * (float)AngleRad;
+            float AngleRad = Mathf.Atan2(Point.y - rotateReference.transform.position.y, Point.x - rotateReference.transform.position.x);
+            AngleDeg = (180 / Mathf.PI) * AngleRad;
             transform.rotation = Quaternion.Euler(0f, 0f, AngleDeg);
         }
 

@@ -14,7 +14,6 @@ public class Crystal_Enemy_Movement : MonoBehaviour {
 
 	private float y_area;
 
-	private Vector2 Target;
 	// Use this for initialization
 	void Start () {
 		// Integer arguments select the int overload, so the hover height is a whole number.

@@ -41,9 +41,8 @@ public class FlyingBomb_Life : MonoBehaviour
 		{
 			dead = true;
 			//Add money amount to player
-			GameObject moneygui;
 			// Requires an object named "GUI_Elements" with a GuiElements component.
-			moneygui = GameObject.Find("GUI_Elements");
+			GameObject moneygui = GameObject.Find("GUI_Elements");
 			GuiElements playerScript = moneygui.GetComponent<GuiElements>();
 			playerScript.Money += 100;
 			

@@ -20,8 +20,7 @@ public class FlyingBomb_Timer : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		string Timer_text_string = TimerToExplode.ToString ();
-		Timer_text.text = Timer_text_string;
+		Timer_text.text = TimerToExplode.ToString ();
 
 		// Only an exact 0 triggers the explosion. A starting value of 0 explodes on the first
 		// frame.

@@ -11,10 +11,9 @@ public class Score_Store_GameOver : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		GameObject scoreFinal;
 		// "Star" carries the Score_Store from the play scene. It must still exist at this point,
 		// so it has to survive the scene load.
-		scoreFinal = GameObject.Find("Star");
+		GameObject scoreFinal = GameObject.Find("Star");
 		kongApiObject = GameObject.Find ("KongApi");
 
 		gameObject.GetComponent<Score_Store>().scoring = scoreFinal.GetComponent<Score_Store>().scoring;

@@ -129,12 +129,12 @@ public class Shootbulletwithmouse : MonoBehaviour
             Fire_Anim.SetBool("Fire_Active", true);
             nextFire = Time.time + fireRate;
              
-            GameObject CloneFireHoleFlash = (GameObject)Instantiate(BulletFlash, FireHoleFlash.transform.position, FireHoleFlash.transform.rotation);
+            Instantiate(BulletFlash, FireHoleFlash.transform.position, FireHoleFlash.transform.rotation);
 
             GameObject cloneBullet = (GameObject)Instantiate(Bullet, FireHole.transform.position, FireHole_Rotation);
             cloneBullet.GetComponent<BulletPlayer>().Damage = WeaponDamage;
             
-            GameObject cloneCartridge = (GameObject)Instantiate(BulletCartridge, FireHoleCartridge.transform.position, FireHoleCartridge.transform.rotation);
+            Instantiate(BulletCartridge, FireHoleCartridge.transform.position, FireHoleCartridge.transform.rotation);
 
             MagazineBullet--;
 
