@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// One-shot trigger: when life falls to 30 or less it speeds the mover up, shows the attack symbol
-/// and disables itself.
+/// One-shot trigger: when life falls to MaxLife_BeforeAttack or less it speeds the mover up, shows
+/// the attack symbol and disables itself.
 /// </summary>
 public class Enemey_ActivateAttack_LessFife : MonoBehaviour
 {
@@ -21,8 +21,7 @@ public class Enemey_ActivateAttack_LessFife : MonoBehaviour
     void Update()
     {
 
-        // The threshold is the literal 30; MaxLife_BeforeAttack is only passed to the animator.
-        if (gameObject.GetComponent<Life>().life <= 30)
+        if (gameObject.GetComponent<Life>().life <= MaxLife_BeforeAttack)
         {
             gameObject.GetComponent<Animator>().SetFloat("RamLife", MaxLife_BeforeAttack);
             gameObject.GetComponent<TheDarkMovement>().movementSpeed = gameObject.GetComponent<TheDarkMovement>().movementSpeed + IncreaseSpeed;
