@@ -1,5 +1,4 @@
-// Jobs 12-18: buying soldiers, their aiming, firing, walking, life and experience; upgrades and
-// read-outs.
+// Buying soldiers, their aiming, firing, walking, life and experience; upgrades and read-outs.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

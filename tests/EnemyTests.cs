@@ -1,4 +1,4 @@
-// Jobs 19-21: enemies spawning, moving and attacking.
+// Enemies spawning, moving and attacking.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

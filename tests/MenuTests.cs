@@ -1,4 +1,4 @@
-// Jobs 1-7, 22, 23: menus, panels, scene flow, sound buttons, links, site lock, cursor, waves, game over.
+// Menus, panels, scene flow, sound buttons, links, site lock, cursor, waves, game over.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

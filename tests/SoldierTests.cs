@@ -1,5 +1,4 @@
-// Jobs 8-11, 24: the main soldier moving, aiming, firing and throwing grenades; enemy life and
-// rewards; scenery.
+// The main soldier moving, aiming, firing and throwing grenades; enemy life and rewards; scenery.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
