@@ -1,6 +1,5 @@
 // The two scenes that the scripts load, built in code: what Unity keeps in scene files (objects,
-// prefabs, inspector values and button wiring) is held here (shared/SCENES.md). Art is blank
-// placeholders.
+// prefabs, inspector values and button wiring) is held here. Art is blank placeholders.
 using System;
 using System.Collections.Generic;
 using UnityEngine;

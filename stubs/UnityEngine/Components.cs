@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity's code): the built-in components, UI and audio types
-// that the game's scripts use. They keep state and draw or play nothing (shared/ENGINE.md).
+// that the game's scripts use. They keep state and draw or play nothing.
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity's code): objects, game objects, components and
-// transforms, with only what the game's scripts and the host call (shared/ENGINE.md).
+// transforms, with only what the game's scripts and the host call.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

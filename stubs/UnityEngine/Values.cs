@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity's code): vectors, quaternions, Mathf, Rect and Random,
-// with only what the game's scripts and the host call (shared/ENGINE.md).
+// with only what the game's scripts and the host call.
 using System;
 
 namespace UnityEngine
