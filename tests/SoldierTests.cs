@@ -181,7 +181,7 @@ public class SoldierTests
         Assert.Equal(-47, clouds.position.x, 0);
         Assert.Equal(15, clouds.position.y);
         Assert.Equal(Time.time * 0.05f, Game.Get<Renderer>("Background").material.mainTextureOffset.x, 3);
-        var coin = (GameObject)Object.Instantiate(Game.Spawn("Walker", 30, -13.5f).GetComponent<Life>().moneycoin);
+        var coin = Object.Instantiate(Game.Spawn("Walker", 30, -13.5f).GetComponent<Life>().moneycoin);
         float y = coin.transform.position.y;
         Game.Do("wait 1");
         Assert.Equal(y + 60 * 0.03f, coin.transform.position.y, 1);
