@@ -2,11 +2,11 @@ using UnityEngine;
 using UnityEngine.UI;
 
 //Makes it explodes
+/// <summary>
+/// Counts down once per second and spawns Explosion when the count reaches exactly 0.
+/// </summary>
 public class FlyingBomb_Timer : MonoBehaviour 
 {
-	/// <summary>
-	/// Counts down once per second and spawns Explosion when the count reaches exactly 0.
-	/// </summary>
 	public int TimerToExplode;
 	public Text Timer_text;
 	public GameObject Explosion;
